@@ -13,7 +13,7 @@ namespace ProfBluebird
         private string speech_;
         private SpeechBubble next_;
         private SpriteFont font_;
-        public SpeechBubble(Texture2D graphic, string speech, SpriteFont font, SpeechBubble next)
+        public SpeechBubble(Texture2D graphic, string speech, SpriteFont font, SpeechBubble next = null)
         {
             graphic_ = graphic;
             speech_ = speech;
