@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+// MonoGame keeps static state (keyboard, media player): one game at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ProfBluebird.Tests
+{
+    /// <summary>
+    /// Runs a Game1 frame by frame as Program's Run would, with keys put into the list that
+    /// DesktopGL's Keyboard.GetState reads.
+    /// </summary>
+    sealed class Driver : IDisposable
+    {
+        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard)
+            .GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        public readonly Game1 Game = new Game1();
+
+        public Driver()
+        {
+            keys.Clear();
+            Game.RunOneFrame();
+        }
+
+        public void Frames(int count, params Keys[] held)
+        {
+            keys.Clear();
+            keys.AddRange(held);
+            for (int i = 0; i < count; i++) Game.RunOneFrame();
+            keys.Clear();
+        }
+
+        /// <summary>A fresh press: one frame with the key down, then one with it up.</summary>
+        public void Press(Keys key)
+        {
+            Frames(1, key);
+            Frames(1);
+        }
+
+        /// <summary>Holds a direction for the 20 frames one tile takes.</summary>
+        public void Walk(Keys key) => Frames(20, key);
+
+        /// <summary>From the intro to play: six Enter presses.</summary>
+        public Driver Play()
+        {
+            for (int i = 0; i < 6; i++) Press(Keys.Enter);
+            return this;
+        }
+
+        public T Get<T>(string field) => (T)Field(field).GetValue(Game);
+        public void Set(string field, object value) => Field(field).SetValue(Game, value);
+        static FieldInfo Field(string name) =>
+            typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+
+        internal Player Player => Get<Player>("player");
+        internal Room Room(int era, int room) => Get<Room[,]>("rooms")[era, room];
+        internal Room Here => Room(Get<int>("currentTime"), Get<int>("currentRoom"));
+        internal Tile Tile(int x, int y) => Here.Tiles[x, y];
+
+        /// <summary>Moves to a tile of a room, through the game's own members.</summary>
+        public void Goto(int era, int room, int x, int y)
+        {
+            Set("currentTime", era);
+            Set("currentRoom", room);
+            Player.Surroundings = Here;
+            Player.X = x * 40;
+            Player.Y = y * 40;
+        }
+
+        internal void Hold(params string[] names)
+        {
+            for (int i = 0; i < 3; i++)
+                Player.Inventory[i] = i < names.Length ? new Item(names[i], null) : null;
+        }
+
+        public void Dispose()
+        {
+            keys.Clear();
+            Game.Dispose();
+        }
+    }
+}
