@@ -15,10 +15,11 @@ namespace ProfBluebird.Tests
     /// </summary>
     sealed class Driver : IDisposable
     {
-        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard)
-            .GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-
         public readonly Game1 Game = new Game1();
+
+        // Each game's platform hands Keyboard a list of its own, so it is read after the game is made.
+        readonly List<Keys> keys = (List<Keys>)typeof(Keyboard)
+            .GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         public Driver()
         {
@@ -41,8 +42,12 @@ namespace ProfBluebird.Tests
             Frames(1);
         }
 
-        /// <summary>Holds a direction for the 20 frames one tile takes.</summary>
-        public void Walk(Keys key) => Frames(20, key);
+        /// <summary>Taps a direction, then lets the glide to the next tile finish.</summary>
+        public void Walk(Keys key)
+        {
+            Frames(1, key);
+            Frames(19);
+        }
 
         /// <summary>From the intro to play: six Enter presses.</summary>
         public Driver Play()
@@ -71,11 +76,9 @@ namespace ProfBluebird.Tests
             Player.Y = y * 40;
         }
 
-        internal void Hold(params string[] names)
-        {
-            for (int i = 0; i < 3; i++)
-                Player.Inventory[i] = i < names.Length ? new Item(names[i], null) : null;
-        }
+        public int Mode => Get<int>("gameMode");
+        public string Dialog => Get<SpeechBubble>("currentDialog").Text;
+        public string[] Carried => Array.ConvertAll(Player.Inventory, item => item?.Name);
 
         public void Dispose()
         {
