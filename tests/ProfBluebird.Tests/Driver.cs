@@ -76,6 +76,30 @@ namespace ProfBluebird.Tests
             Player.Y = y * 40;
         }
 
+        /// <summary>Puts an item that the game placed on a floor into the first slot.</summary>
+        public void Give(int era, int room, int x, int y)
+        {
+            Player.Inventory[0] = Room(era, room).Tiles[x, y].Content;
+            Room(era, room).Tiles[x, y].Content = null;
+        }
+
+        /// <summary>Sound effects playing now.</summary>
+        public int Sounds => ((System.Collections.IList)typeof(Microsoft.Xna.Framework.Game).Assembly
+            .GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool")
+            .GetField("_playingInstances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
+
+        /// <summary>Whether the game has asked its platform to quit.</summary>
+        public bool Exiting
+        {
+            get
+            {
+                object platform = typeof(Microsoft.Xna.Framework.Game)
+                    .GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+                return (int)platform.GetType()
+                    .GetField("_isExiting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform) > 0;
+            }
+        }
+
         public int Mode => Get<int>("gameMode");
         public string Dialog => Get<SpeechBubble>("currentDialog").Text;
         public string[] Carried => Array.ConvertAll(Player.Inventory, item => item?.Name);
