@@ -16,8 +16,7 @@ namespace ProfBluebird.Tests
         static Driver ShootAt(Driver d, int era, int room, int x, int y)
         {
             d.Goto(era, room, x, y);
-            d.Frames(1, Keys.Enter);
-            d.Frames(1);
+            d.Press(Keys.Enter);
             return d;
         }
 
