@@ -106,6 +106,8 @@ namespace ProfBluebird.Tests
         [InlineData(false, 9, 0)]
         [InlineData(false, 5, 2)]
         [InlineData(false, 4, 4)]
+        [InlineData(true, 9, 1)]
+        [InlineData(true, 5, 3)]
         [InlineData(true, 0, 5)]
         public void TheSyringeCuresMrsBluebirdAndShowsTheEndingUntilEnter(bool aliens, int progress, int ending)
         {
