@@ -589,8 +589,11 @@ namespace ProfBluebird
                         {
                             // Tile 22 at (5,9) marks that the jewellers change has not happened
                             // yet. makeJewellers is expected to replace it, so this branch runs at
-                            // most once.
+                            // most once. makeJewellers drops what lies on the old tiles, so the
+                            // brown hamster is kept and put back beside the Heart of the Ocean's tile.
+                            Item brownHamster = rooms[1, 4].Tiles[6, 9].Content;
                             rooms[1, 4].makeJewellers();
+                            rooms[1, 4].Tiles[7, 9].Content = brownHamster;
                             //make the sunderlands the chef's
                             //and if the ship plans haven't already been placed
                             if (rooms[2, 3].Tiles[8, 4].Graphic != tileGraphics[18])
