@@ -14,15 +14,15 @@ namespace ProfBluebird
     class Tile
     {
 
-        public Texture2D tiles;
+        public Texture2D graphic;
         public bool isSolid;
         private Item content_ = null;
         private Person person_ = null;
         
-        public Tile(Texture2D tiles0, bool isSolid0)
+        public Tile(Texture2D graphic, bool isSolid)
         {
-            tiles = tiles0;
-            isSolid = isSolid0;
+            this.graphic = graphic;
+            this.isSolid = isSolid;
             
         }
         
@@ -32,7 +32,7 @@ namespace ProfBluebird
         /// </summary>
         public void draw(SpriteBatch sb, int x, int y)
         {
-            sb.Draw(tiles, new Vector2(x,y), Color.White); 
+            sb.Draw(graphic, new Vector2(x,y), Color.White); 
         }
 
         public Item Content
@@ -42,13 +42,13 @@ namespace ProfBluebird
         }
 
         /// <summary>
-        /// Graphic and the public tiles field refer to the same texture, so setting either one
+        /// Graphic and the public graphic field refer to the same texture, so setting either one
         /// changes what draw shows.
         /// </summary>
         public Texture2D Graphic
         {
-            get { return tiles; }
-            set { tiles = value; }
+            get { return graphic; }
+            set { graphic = value; }
         }
 
         public Person Occupier
