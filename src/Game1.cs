@@ -266,11 +266,8 @@ namespace ProfBluebird
         protected override void Update(GameTime gameTime)
         {
             //Get controller adn check for exit
-            GamePadState gamepad = GamePad.GetState(PlayerIndex.One);
-            GamePadButtons buttons = gamepad.Buttons;
-
             // Back on the first gamepad quits from any mode.
-            if (buttons.Back == ButtonState.Pressed)
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                 this.Exit();
             /*
              * The building blocks of all the gameplay is computing new values of where the player is
