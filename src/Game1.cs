@@ -211,8 +211,8 @@ namespace ProfBluebird
             Person Professor1 = new Person(Content.Load<Texture2D>("people/professor/0"), Content.Load<Texture2D>("people/professor/1"), new SpeechBubble(speechBubble,"PROFESSOR SPARROW\nYou can't get into the biology room without a \nmedicine degree.",bigFont));
             rooms[0, 5].Tiles[9, 2].Occupier = Professor1;
 
-            Person Professor4 = new Person(Content.Load<Texture2D>("people/professor/0"), Content.Load<Texture2D>("people/professor/1"), new SpeechBubble(speechBubble,"GRADUATE SPARROW\nI just got my medicine degree! Look at it!",bigFont));
-            rooms[1, 5].Tiles[9, 2].Occupier = Professor4;
+            Person Professor2 = new Person(Content.Load<Texture2D>("people/professor/0"), Content.Load<Texture2D>("people/professor/1"), new SpeechBubble(speechBubble,"GRADUATE SPARROW\nI just got my medicine degree! Look at it!",bigFont));
+            rooms[1, 5].Tiles[9, 2].Occupier = Professor2;
 
             //Put a Seaworthy Ship Plan at the Jewellers
             rooms[0, 3].Tiles[8, 4].Content = new Item("Unsinkable Ship Plans",itemGraphics[6]);
