@@ -408,7 +408,7 @@ namespace ProfBluebird
                         {
                             // This undoes the alien takeover made by the oranges branch. It
                             // removes era 2's Alien2 and the Martian Rock in era 1, and it
-                            // rewrites the same eight tiles with tile 5, passable false.
+                            // rewrites the same eight tiles with graphic 5, not solid.
                             rooms[2, 2].Tiles[10, 7].Occupier = null;
                             rooms[1, 2].Tiles[10, 7].Content = null;
                             //turn into cult HQ
@@ -483,8 +483,8 @@ namespace ProfBluebird
                     {
                         // Feeding the alien (era 3, room 2, tile 10,7) consumes the oranges and
                         // changes every later era. Alien2 appears in era 2, the Martian Rock
-                        // appears in era 1, and eight era-2 tiles become the alien HQ graphics (31
-                        // to 39, passable true).
+                        // appears in era 1, and eight era-2 tiles become the solid alien HQ graphics
+                        // (31, 32 and 34 to 39).
                         player.Inventory[0] = player.Inventory[1];//Empty
                         player.Inventory[1] = player.Inventory[2];
                         player.Inventory[2] = null;
@@ -528,7 +528,7 @@ namespace ProfBluebird
                     else if (player.Inventory[0] != null && player.Inventory[0].Name == "A Degree in Medicine" && currentRoom == 5
                         && currentTime == 0 && player.X / 40 == 8 && player.Y / 40 == 5)
                     {
-                        // Replacing the tile at (7,5) with graphic 9, passable false, is what
+                        // Replacing the tile at (7,5) with graphic 9, not solid, is what
                         // opens the path to biology.
                         rooms[0, 5].Tiles[7, 5] = new Tile(tileGraphics[9], false);//Make the path to biology inhabitable by people other than professors with degrees
                         player.Inventory[0] = player.Inventory[1];//Empty
@@ -592,7 +592,7 @@ namespace ProfBluebird
                             rooms[1, 4].makeJewellers();
                             rooms[1, 4].Tiles[7, 9].Content = brownHamster;
                             //make the sunderlands the chef's
-                            //and if the ship plans haven't already been placed
+                            //and if the ship plans have already been placed
                             if (rooms[2, 3].Tiles[8, 4].Graphic != tileGraphics[18])
                             {
                                 rooms[1, 4].Tiles[6, 9].Content = new Item("The Heart of the Ocean", itemGraphics[12]);
